@@ -68,8 +68,11 @@ namespace DG.Tweening {
 				to = end (from);
 			}
 			float t = duration > 0 ? (elapsed - delay) / duration : 1;
-			set (t < 1 ? new Vector3 (Mathf.Lerp (from.x, to.x, t), Mathf.Lerp (from.y, to.y, t), Mathf.Lerp (from.z, to.z, t)) : to);
-			if (t < 1) return false;
+			if (t < 1) {
+				set (new Vector3 (Mathf.Lerp (from.x, to.x, t), Mathf.Lerp (from.y, to.y, t), Mathf.Lerp (from.z, to.z, t)));
+				return false;
+			}
+			set (to);
 			if (onComplete != null) Engine.Try (() => onComplete ());
 			return true;
 		}
