@@ -25,9 +25,8 @@ public class lunchboxeat : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		// GetKey is true on every frame the key is held, so this can request the load again on
-		// later frames.
-		if (Input.GetKey (KeyCode.Escape)) {
+		// GetKeyDown is true only on the frame the key goes down, so a held key goes back once.
+		if (Input.GetKeyDown (KeyCode.Escape)) {
 			Application.LoadLevel(Application.loadedLevel - 1);
 		}
 	}

@@ -24,7 +24,7 @@ public class noodlbox1 : MonoBehaviour {
 		if(i>=1){
 			DOTween.Play("8");
 		}
-		if (Input.GetKey (KeyCode.Escape)) {
+		if (Input.GetKeyDown (KeyCode.Escape)) {
 			Application.LoadLevel(Application.loadedLevel - 1);
 		}
 	}

@@ -11,9 +11,8 @@ public class rice1 : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-		// Input.GetKey is true on every frame the key is held, so this asks for the load again
-		// each frame until the scene changes.
-		if(Input.GetKey(KeyCode.Escape))
+		// Input.GetKeyDown is true only on the frame the key goes down, so a held key loads once.
+		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 			Application.LoadLevel(1);
 		}

@@ -22,7 +22,7 @@ public class ricebox : MonoBehaviour {
 		if(i>=1){
 			DOTween.Play("8");
 		}
-		if(Input.GetKey(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 			Application.LoadLevel(Application.loadedLevel - 1);
 		}

@@ -20,7 +20,7 @@ public class riceboxeat : MonoBehaviour {
 	}
 
 	void Update () {
-		if(Input.GetKey(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 			Application.LoadLevel(Application.loadedLevel - 1);
 		}

@@ -22,7 +22,7 @@ public class ricedecoration : MonoBehaviour {
 		if(i >=1 && j >= 1 && k >= 1 && l >= 1){
 			DOTween.Play("8");
 		}
-		if(Input.GetKey(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 			Application.LoadLevel(Application.loadedLevel - 1);
 		}

@@ -30,9 +30,12 @@ namespace UnityEngine {
 		static int frame;
 		static readonly List<Routine> routines = new List<Routine> ();
 		internal static readonly HashSet<KeyCode> held = new HashSet<KeyCode> ();
+		/// <summary>The keys pressed since the last frame: down for that one frame only.</summary>
+		internal static readonly HashSet<KeyCode> pressed = new HashSet<KeyCode> ();
 
 		public static void Hold (KeyCode key, bool down) {
-			if (down) held.Add (key); else held.Remove (key);
+			if (down && held.Add (key)) pressed.Add (key);
+			if (!down) held.Remove (key);
 		}
 
 		/// <summary>
@@ -60,6 +63,7 @@ namespace UnityEngine {
 				}
 			}
 			DG.Tweening.DOTween.Step (deltaTime);
+			pressed.Clear ();
 			if (pendingLevel >= 0) Load ();
 		}
 
@@ -286,8 +290,8 @@ namespace UnityEngine {
 	public static class Input {
 		public static Vector3 mousePosition { get; set; }
 
-		public static bool GetKey (KeyCode key) {
-			return Engine.held.Contains (key);
+		public static bool GetKeyDown (KeyCode key) {
+			return Engine.pressed.Contains (key);
 		}
 	}
 

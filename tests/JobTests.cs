@@ -94,8 +94,15 @@ public class JobTests {
 	public void BackKeyGoesToThePreviousSceneButFromRiceAndNoodleCookingToSelection () {
 		for (int level = 1; level < Engine.Scenes.Length; level++) {
 			if (Engine.Scenes[level] == "frying") continue;
+			int previous = Engine.Scenes[level] is "rice" or "noodlecookin" ? 1 : level - 1;
 			Run ("load " + Engine.Scenes[level], "back");
-			Assert.Equal (Engine.Scenes[level] is "rice" or "noodlecookin" ? 1 : level - 1, Application.loadedLevel);
+			Assert.Equal (previous, Application.loadedLevel);
+			// A key held for a few frames still goes back only once.
+			Run ("load " + Engine.Scenes[level]);
+			Engine.Hold (KeyCode.Escape, true);
+			Run ("wait 0.1");
+			Engine.Hold (KeyCode.Escape, false);
+			Assert.Equal (previous, Application.loadedLevel);
 		}
 	}
 
