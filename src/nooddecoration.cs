@@ -96,7 +96,7 @@ public class nooddecoration : MonoBehaviour {
 	/// Moves both scroll axes together from start to end over duration seconds after a half second
 	/// delay; with duration 2 and 60 frames per second, t0 grows by about 0.0083 a frame.
 	/// </summary>
-	IEnumerator AutoScroll(ScrollRect srollRect, float startPosition, float endPosition, float duration)
+	IEnumerator AutoScroll(ScrollRect scrollRect, float startPosition, float endPosition, float duration)
 	{
 		yield return new WaitForSeconds (0.5f);
 		print("L");
@@ -106,8 +106,8 @@ public class nooddecoration : MonoBehaviour {
 			// The last step can push t0 past 1; Mathf.Lerp clamps it, so the end position is
 			// reached exactly.
 			t0 += Time.deltaTime / duration;
-			srollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t0);
-			srollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t0);
+			scrollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t0);
+			scrollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t0);
 			yield return null;
 		}
 	}

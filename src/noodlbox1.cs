@@ -64,7 +64,7 @@ public class noodlbox1 : MonoBehaviour {
 		GameObject.Find ("sp").GetComponent<ParticleSystem> ().Play ();
 		GameObject.Find ("mg").GetComponent<AudioSource> ().Play ();
 	}
-	IEnumerator AutoScroll(ScrollRect srollRect, float startPosition, float endPosition, float duration)
+	IEnumerator AutoScroll(ScrollRect scrollRect, float startPosition, float endPosition, float duration)
 	{
 		yield return new WaitForSeconds (0.5f);
 		print("L");
@@ -72,8 +72,8 @@ public class noodlbox1 : MonoBehaviour {
 		while(t0<1f)
 		{
 			t0 += Time.deltaTime / duration;
-			srollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t0);
-			srollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t0);
+			scrollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t0);
+			scrollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t0);
 			yield return null;
 		}
 	}

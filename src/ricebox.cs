@@ -62,7 +62,7 @@ public class ricebox : MonoBehaviour {
 		GameObject.Find ("mg").GetComponent<AudioSource> ().Play ();
 	}
 
-	IEnumerator AutoScroll(UnityEngine.UI.ScrollRect srollRect, float startPosition, float endPosition, float duration){
+	IEnumerator AutoScroll(UnityEngine.UI.ScrollRect scrollRect, float startPosition, float endPosition, float duration){
 		yield return new WaitForSeconds(0.5f);
 		print ("L");
 
@@ -73,8 +73,8 @@ public class ricebox : MonoBehaviour {
 			// t0 grows by the frame time over duration, so with duration 2 it takes about 2
 			// seconds to reach 1. The last step can go past 1, but Lerp clamps t.
 			t0 += Time.deltaTime/duration;
-			srollRect.horizontalNormalizedPosition = Mathf.Lerp (startPosition, endPosition, t0);
-			srollRect.verticalNormalizedPosition = Mathf.Lerp (startPosition, endPosition, t0);
+			scrollRect.horizontalNormalizedPosition = Mathf.Lerp (startPosition, endPosition, t0);
+			scrollRect.verticalNormalizedPosition = Mathf.Lerp (startPosition, endPosition, t0);
 			yield return null;
 
 		}

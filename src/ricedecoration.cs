@@ -90,7 +90,7 @@ public class ricedecoration : MonoBehaviour {
 		StartCoroutine (AutoScroll (GameObject.Find ("P").GetComponent<UnityEngine.UI.ScrollRect> (), 0, 1, 2));
 	}
 
-	IEnumerator AutoScroll(UnityEngine.UI.ScrollRect srollRect, float startPosition, float endPosition, float duration){
+	IEnumerator AutoScroll(UnityEngine.UI.ScrollRect scrollRect, float startPosition, float endPosition, float duration){
 
 		yield return new WaitForSeconds(0.5f);
 		print ("L");
@@ -102,8 +102,8 @@ public class ricedecoration : MonoBehaviour {
 			// With duration 2 and 60 frames per second, each step is about 0.0083, so the scroll
 			// takes about 120 frames.
 			t0 += Time.deltaTime/duration;
-			srollRect.horizontalNormalizedPosition = Mathf.Lerp (startPosition, endPosition, t0);
-			srollRect.verticalNormalizedPosition = Mathf.Lerp (startPosition, endPosition, t0);
+			scrollRect.horizontalNormalizedPosition = Mathf.Lerp (startPosition, endPosition, t0);
+			scrollRect.verticalNormalizedPosition = Mathf.Lerp (startPosition, endPosition, t0);
 			yield return null;
 
 		}
