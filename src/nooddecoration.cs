@@ -15,7 +15,7 @@ public class nooddecoration : MonoBehaviour {
 	void Start () {
 		// Clears earlier choices so the final box shows only parts picked in this visit.
 		GameManager.Instance.clip_g = null;
-		GameManager.Instance. eye_g = null;
+		GameManager.Instance.eye_g = null;
 		GameManager.Instance.mosh_g = null;
 		GameManager.Instance.nos_g = null;
 	}
