@@ -30,7 +30,7 @@ public class rice1 : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(1f);
 		// The 0.5s wait below lets the shrink of "r" overlap the growth of "rl": the swap starts
-		// at 1s and ends near 4.3s.
+		// at 1s and ends at 4s.
 		GameObject.Find ("r").transform.DOScale (new Vector3 (0f, 0f, 0f), 3);
 		yield return new WaitForSeconds (0.5f);
 		GameObject.Find ("rl").transform.DOScale (new Vector3 (1f, 1f, 1f), 1.8f);
