@@ -8,7 +8,7 @@ using Xunit;
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job of ../shared/jobs.md, each through the scripts of src/ in the scenes that the
+/// One test for each job of the game, each through the scripts of src/ in the scenes that the
 /// example host fills, with the rules those jobs rest on checked on the way.
 /// </summary>
 public class JobTests {
